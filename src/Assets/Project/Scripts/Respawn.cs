@@ -1,0 +1,31 @@
+using UnityEngine;
+
+public class Respavn : MonoBehaviour {
+	
+	public Vector3 reP;
+	public Vector3 reR;
+	
+	public Transform tempExitObj;
+	public string objname;
+	float distanceMin;
+	GameObject target;
+	
+	void Start ()
+	{
+		distanceMin = 100f;
+		target = GameObject.Find ("PLAYER");
+	}
+	
+	void Update () { 
+		float myDistance = Vector3.Distance (target.transform.position, transform.position); 
+		if (myDistance > distanceMin) {
+			GameObject man;
+			man = (GameObject)Instantiate(Resources.Load(objname, typeof(GameObject)));
+			man.transform.position = new Vector3(reP.x, reP.y, reP.z);
+			man.transform.eulerAngles = new Vector3(reR.x, reR.y, reR.z);
+			man.name = objname;
+			man.GetComponent<AI>().exitObj = tempExitObj.gameObject;
+			Destroy(this.gameObject);
+		}
+	}
+}

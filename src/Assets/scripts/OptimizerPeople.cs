@@ -1,0 +1,11 @@
+using UnityEngine;
+
+public class OptimizerPeople : MonoBehaviour {
+	void Start () {
+	
+	}
+	
+	void Update () {
+	
+	}
+}

@@ -1,0 +1,40 @@
+using UnityEngine;
+
+public class Screen1 : MonoBehaviour {
+	public AudioClip Butt;
+	public ScreenFader screenFader;
+	public Camera GUICam;
+	private bool play;
+
+	void Start() {
+		GameObject muzik = null;
+		muzik = GameObject.Find ("Music_intro");
+		if (muzik == null)
+		{
+			muzik = (GameObject)Instantiate(Resources.Load("Music_intro", typeof(GameObject)));
+			muzik.transform.position = Vector3.zero;
+			muzik.name = "Music_intro";
+		}
+	}
+
+	void LateUpdate () {
+	
+		UI.ButtonPick (GUICam, 1);
+	}
+
+	void Update () {
+		UI.ButtonPick (GUICam, 0);
+		if (UI.button == "play_bt") {
+			if(UI.butt == 1){
+				audio.PlayOneShot(Butt);
+				UI.button = null;
+				UI.butt = 0;	
+				play = true;
+				screenFader.fadeState = ScreenFader.FadeState.In;
+			}
+		}
+		if (screenFader.fadeState == ScreenFader.FadeState.InEnd && play) {
+			Application.LoadLevel("Screen2");
+		}
+	}
+}

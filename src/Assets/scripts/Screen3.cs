@@ -1,0 +1,60 @@
+using UnityEngine;
+
+public class Screen3 : MonoBehaviour {
+	public AudioClip Butt;
+	public ScreenFader screenFader;
+	public Camera GUICam;
+	private bool back;
+	private bool ok;
+	
+	void Start() {
+		GameObject muzik = null;
+
+		muzik = GameObject.Find ("Music_play");
+		if (muzik != null) {
+				Destroy (muzik.gameObject);
+				muzik = null;
+		}
+		muzik = GameObject.Find ("Music_intro");
+		if (muzik == null)
+		{
+			muzik = (GameObject)Instantiate(Resources.Load("Music_intro", typeof(GameObject)));
+			muzik.transform.position = Vector3.zero;
+			muzik.name = "Music_intro";
+		}
+	}
+	
+	void LateUpdate () {
+		
+		UI.ButtonPick (GUICam, 1);
+	}
+	
+	void Update () {
+		UI.ButtonPick (GUICam, 0);
+		if (UI.button == "back_bt") {
+			if(UI.butt == 1){
+				audio.PlayOneShot(Butt);
+				UI.button = null;
+				UI.butt = 0;
+				back = true;
+				screenFader.fadeState = ScreenFader.FadeState.In;
+			}
+		}  else if (UI.button == "ok_bt") {
+			if(UI.butt ==1 )
+			{
+				audio.PlayOneShot(Butt);
+				UI.button = null;
+				UI.butt = 0;
+				ok = true;
+				screenFader.fadeState = ScreenFader.FadeState.In;
+				screenFader.textOn = true;
+			}
+		}
+		
+		if (screenFader.fadeState == ScreenFader.FadeState.InEnd && back) {
+			Application.LoadLevel ("Screen2");
+		} else if (screenFader.fadeState == ScreenFader.FadeState.InEnd && ok && (Screen2.mission == 2)) {
+			Application.LoadLevel("Game");
+		}
+	}
+}

@@ -1,0 +1,12 @@
+using UnityEngine;
+
+public class ON : MonoBehaviour
+{
+	
+	void Start()
+	{
+		Screen.sleepTimeout = SleepTimeout.NeverSleep; 
+		DontDestroyOnLoad(gameObject);
+	}
+
+}
