@@ -34,7 +34,7 @@ public class Control : MonoBehaviour {
 	
 	public GameObject openDoor;
 	
-	static Control control;
+	public static Control control;
 
 	void Start () {
 		control=this;

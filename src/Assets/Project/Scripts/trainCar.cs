@@ -13,6 +13,7 @@ public class trainCar : MonoBehaviour {
 	public float rotCorrector = 1;
 	public float trainDistCorrector = 3;
 	private Transform myTr;
+	public float speedLerpN;
 	
 	void Start ()
 	{
@@ -21,6 +22,7 @@ public class trainCar : MonoBehaviour {
 	}
 	
 	void Update () {
+		speedLerpN = control.accelerationT;
 		if (!control.Pause) {
 			if (control.accelerationT > -2.48f) {
 				if (engine) {

@@ -1,0 +1,2 @@
+// Stand-in for the AdColony SDK: only the zone type that ADCVideoZone holds.
+public enum ADCVideoZoneType { Interstitial, Rewarded }
