@@ -1,0 +1,45 @@
+using UnityEngine;
+using Xunit;
+
+public class ScreenTests {
+	[Fact]
+	public void PlayLeadsFromTheTitleToTheLevelSelectKeepingTheMusic() {
+		Play.Run("Screen1", "click play_bt", "wait 60");
+		Assert.Equal("Screen2", Application.loadedLevelName);
+		Assert.NotNull(GameObject.Find("Music_intro"));
+	}
+
+	[Fact]
+	public void ArrowsPageThroughTheLevels() {
+		Play.Run("Screen2", "click ArrowR");
+		Assert.Equal(new Vector3(-3, -100, 0), Play.Find("Level4").transform.position);
+		Assert.False(Play.Find("ArrowR").activeInHierarchy);
+		Assert.True(Play.Find("ArrowL").activeInHierarchy);
+		Play.Then("click ArrowL");
+		Assert.Equal(new Vector3(-3, -100, 0), Play.Find("Level1").transform.position);
+		Assert.False(Play.Find("ArrowL").activeInHierarchy);
+	}
+
+	[Fact]
+	public void ALockedLevelIgnoresItsClickAndAnOpenOneStarts() {
+		Play.Run("Screen2", "click Level2", "wait 60");
+		Assert.Equal("Screen2", Application.loadedLevelName);
+		Assert.True(Play.Get<SpriteRenderer>("lock2").enabled);
+		Play.Then("click Level1", "wait 60");
+		Assert.Equal("Game1", Application.loadedLevelName);
+	}
+
+	[Fact]
+	public void MoreGamesOpensTheStore() {
+		Assert.Contains("open url: market://search?q=pub:Sample+Studio", Play.Run("Screen2", "click MoreGames"));
+	}
+
+	[Fact]
+	public void Screen3OkStartsNothingWithoutMissionTwoAndBackReturns() {
+		Screen2.mission = 0;
+		Play.Run("Screen3", "click ok_bt", "wait 60");
+		Assert.Equal("Screen3", Application.loadedLevelName);
+		Play.Then("click back_bt", "wait 60");
+		Assert.Equal("Screen2", Application.loadedLevelName);
+	}
+}
