@@ -15,7 +15,7 @@ public class CharHit : MonoBehaviour {
 	
 	void OnTriggerEnter (Collider other){
 		if(other.name==ai.exitObj.name) {
-			Control.score +=10;
+			Control.AddScore(10);
 			GameObject gmO=(GameObject)Instantiate(Resources.Load("Respavn", typeof(GameObject)));
 			gmO.transform.position=new Vector3(transform.position.x, transform.position.y, transform.position.z);
 			gmO.transform.eulerAngles=new Vector3(transform.eulerAngles.x, transform.eulerAngles.y, transform.eulerAngles.z);

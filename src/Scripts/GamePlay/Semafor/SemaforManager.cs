@@ -56,4 +56,10 @@ public class SemaforManager : MonoBehaviour
 		}
 		timer++;
 	}
+
+	void OnTriggerEnter() {
+		if (!isGreen) {
+			FindObjectOfType<ControlAddon>().Lose("Semafor");
+		}
+	}
 }
