@@ -130,20 +130,20 @@ public static class Scenes {
 		trainCar last = Car("car1", -2, -20, c, train);
 		last.target = engine.gameObject;
 		last.trainDistCorrector = 20;
-		for (int i = 0; i < 30; i++) Trigger(Make("point" + i, null, new Vector3(0, 0, 10 + 20 * i), typeof(Collider), typeof(GizmoPoint)), 2);
+		for (int i = 0; i < 30; i++) Box(Make("point" + i, null, new Vector3(0, 0, 10 + 20 * i), typeof(Collider), typeof(GizmoPoint)), 2, 2);
 
 		GameObject station = Make("Station1", null, new Vector3(6, 0, 450), typeof(StationInfo));
 		station.GetComponent<StationInfo>().nameStation = "Central";
 		station.GetComponent<StationInfo>().nameSt2 = "";
 		GameObject platform = Make("platform", station, Vector3.zero, typeof(Renderer));
-		Exit exit = Trigger(Make("Exit", platform, new Vector3(-6, 0, 0), typeof(Collider), typeof(Exit)), 6).GetComponent<Exit>();
+		Exit exit = Box(Make("Exit", platform, new Vector3(-6, 0, 0), typeof(Collider), typeof(Exit)), 6, 1).GetComponent<Exit>();
 		exit.trainStart = engine.gameObject;
 		exit.trainEnd = last.gameObject;
 		PeopleSpawn people = Make("people", station, Vector3.zero, typeof(PeopleSpawn)).GetComponent<PeopleSpawn>();
 		for (int i = 0; i < 5; i++) Passenger(people.gameObject, new Vector3(-1, 0, 4 + 3 * i), door);
-		Trigger(Make("trigger_people", null, new Vector3(0, 0, 400), typeof(Collider), typeof(TriggerPeople)), 6).GetComponent<TriggerPeople>().pS = people;
+		Box(Make("trigger_people", null, new Vector3(0, 0, 400), typeof(Collider), typeof(TriggerPeople)), 6, 1).GetComponent<TriggerPeople>().pS = people;
 
-		SemaforManager semafor = Trigger(Make("semafor", null, new Vector3(0, 0, 100), typeof(Renderer), typeof(Collider), typeof(SemaforManager)), 6).GetComponent<SemaforManager>();
+		SemaforManager semafor = Box(Make("semafor", null, new Vector3(0, 0, 100), typeof(Renderer), typeof(Collider), typeof(SemaforManager)), 6, 1).GetComponent<SemaforManager>();
 		semafor.mat = semafor.renderer.material;
 		semafor.red = new Texture { name = "red" };
 		semafor.green = new Texture { name = "green" };
@@ -174,13 +174,13 @@ public static class Scenes {
 		Make("surface", road, Vector3.zero, typeof(Renderer), typeof(SurfaceScript));
 	}
 
-	static GameObject Trigger(GameObject g, float width) {
-		g.GetComponent<Collider>().size = new Vector3(width, 4, width == 2 ? 2 : 1);
+	static GameObject Box(GameObject g, float width, float depth) {
+		g.GetComponent<Collider>().size = new Vector3(width, 4, depth);
 		return g;
 	}
 
 	static trainCar Car(string name, float x, float z, Control c, Train train) {
-		trainCar car = Trigger(Make(name, null, new Vector3(x, 0, z), typeof(Collider), typeof(trainCar)), 2).GetComponent<trainCar>();
+		trainCar car = Box(Make(name, null, new Vector3(x, 0, z), typeof(Collider), typeof(trainCar)), 2, 2).GetComponent<trainCar>();
 		car.control = c;
 		car.trainScr = train;
 		car.Train = c.Train;
