@@ -63,8 +63,12 @@ namespace UnityEngine {
 			foreach (Transform t in g.transform.children.ToArray()) Kill(t.gameObject);
 		}
 
+		internal static IEnumerable<T> OnActiveObjects<T>() {
+			return objects.Where(g => g.activeInHierarchy).SelectMany(g => g.components.OfType<T>());
+		}
+
 		static List<MonoBehaviour> Live() {
-			return objects.Where(g => g.activeInHierarchy).SelectMany(g => g.components.OfType<MonoBehaviour>()).Where(b => b.awoken && b.enabled).ToList();
+			return OnActiveObjects<MonoBehaviour>().Where(b => b.awoken && b.enabled).ToList();
 		}
 
 		static void Call(string message) {
@@ -81,7 +85,7 @@ namespace UnityEngine {
 		static HashSet<(Collider, Collider)> touching = new HashSet<(Collider, Collider)>();
 
 		static List<Collider> Live() {
-			return Engine.objects.Where(g => g.activeInHierarchy).SelectMany(g => g.components.OfType<Collider>()).Where(c => c.enabled).ToList();
+			return Engine.OnActiveObjects<Collider>().Where(c => c.enabled).ToList();
 		}
 
 		internal static void Trigger() {

@@ -76,7 +76,7 @@ namespace UnityEngine {
 		}
 
 		public static Object[] FindObjectsOfType(Type type) {
-			Component[] found = Engine.objects.Where(g => g.activeInHierarchy).SelectMany(g => g.components).Where(type.IsInstanceOfType).ToArray();
+			Component[] found = Engine.OnActiveObjects<Component>().Where(type.IsInstanceOfType).ToArray();
 			Array result = Array.CreateInstance(type, found.Length);
 			found.CopyTo(result, 0);
 			return (Object[])result;
