@@ -71,7 +71,15 @@ public class LevelTests {
 		Assert.Equal(50, System.Array.Find(icons, i => i.text.text == "Central").transform.localPosition.x);
 		Play.Run("Game", Play.ToStation);
 		Assert.False(Play.Get<SpriteRenderer>("map_line").enabled);
-		Assert.StartsWith("0|Central|0*-(", File.ReadAllText("Game.txt"));
+		string recorded = File.ReadAllText("Game.txt");
+		Assert.StartsWith("0|Central|0*-(", recorded);
+		foreach (string data in new[] { recorded, "" }) {
+			Play.Run("Game1");
+			MapStation map = Play.Get<MapStation>("map");
+			map.kmData = data;
+			Play.Frames(2);
+			Assert.Equal(data.Length > 0 ? 1 : 0, map.stations.Length);
+		}
 	}
 
 	[Fact]

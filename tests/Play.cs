@@ -12,6 +12,8 @@ static class Play {
 		Directory.SetCurrentDirectory(Directory.CreateTempSubdirectory().FullName);
 		PlayerPrefs.DeleteAll();
 		Time.timeScale = 1;
+		UI.TouchPad = false;
+		Input.touches = new Touch[0];
 		StringWriter output = new StringWriter();
 		Console.SetOut(output);
 		Host.Start(scene);

@@ -10,6 +10,18 @@ public class ScreenTests {
 	}
 
 	[Fact]
+	public void ATapPressesTheControlUnderIt() {
+		Play.Run("Screen1");
+		UI.TouchPad = true;
+		Vector3 p = Play.Find("play_bt").transform.position - Play.Find("GUICamera").transform.position;
+		Input.touches = new[] { new Touch { phase = TouchPhase.Began, position = new Vector2 { x = p.x, y = p.y } } };
+		Play.Frames(1);
+		Input.touches[0].phase = TouchPhase.Ended;
+		Play.Frames(60);
+		Assert.Equal("Screen2", Application.loadedLevelName);
+	}
+
+	[Fact]
 	public void ArrowsPageThroughTheLevels() {
 		Play.Run("Screen2", "click ArrowR");
 		Assert.Equal(new Vector3(-3, -100, 0), Play.Find("Level4").transform.position);

@@ -46,10 +46,8 @@ public class MapStation : MonoBehaviour {
 
 	void Start () {
 		vPosTemp = trPlayer.position;
-		string[] datakm = kmData.Split ('*');
-		if (datakm [0] != string.Empty) {
-			stations = new Station[datakm.Length];
-		}
+		string[] datakm = Array.FindAll (kmData.Split ('*'), d => d.Contains ("|"));
+		stations = new Station[datakm.Length];
 		Transform _t = null;
 		GameObject _go = null;
 		Vector3 pos = Vector3.zero;

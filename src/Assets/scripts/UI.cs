@@ -27,9 +27,16 @@ public class UI : MonoBehaviour {
 						RaycastHit hit;
 						Ray ray = GUICam.ScreenPointToRay(new Vector3(touch.position.x, touch.position.y,-100));
 						Physics.Raycast(ray, out hit);
-						if (hit.collider != null && Click == 0)
+						if (hit.collider != null)
 						{
-							Click=1;
+							x = hit.point.x;
+							y = hit.point.y;
+							x1 = hit.collider.transform.position.x;
+							y1 = hit.collider.transform.position.y;
+							button = hit.collider.name;
+							if(Click == 0){
+								Click=1;
+							}
 						}
 					}else{
 						if(Click == 1){
