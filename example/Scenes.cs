@@ -13,7 +13,7 @@ public static class Scenes {
 		foreach (string level in new[] { "Game", "Game1", "Game2", "Game3", "Game4", "Game5", "Game6" }) Engine.scenes[level] = BuildLevel;
 		levelStatus = new TextAsset { text = File.ReadAllText(Path.Combine(AppContext.BaseDirectory, "src/Assets/LevelStatus.txt")) };
 		Resources.Add("Music_intro", Make("Music_intro", null, Vector3.zero, typeof(AudioSource), typeof(ON)));
-		Resources.Add("Respavn", Make("Respavn", null, Vector3.zero, typeof(Respavn)));
+		Resources.Add("Respavn", Make("Respavn", null, Vector3.zero, typeof(Respawn)));
 		Resources.Add("man", Passenger(null, Vector3.zero, null));
 		Resources.Add("surfaceMaterial", new Material { name = "surfaceMaterial" });
 		Resources.Add("surfaceAlphaMaterial", new Material { name = "surfaceAlphaMaterial" });

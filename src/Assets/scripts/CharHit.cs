@@ -3,7 +3,7 @@ using UnityEngine;
 public class CharHit : MonoBehaviour {
 	Vector3 reP;
 	Vector3 reR;
-	public Respavn res;
+	public Respawn res;
 	public AI ai;
 	// Use this for initialization
 	void Start () {
@@ -19,7 +19,7 @@ public class CharHit : MonoBehaviour {
 			GameObject gmO=(GameObject)Instantiate(Resources.Load("Respavn", typeof(GameObject)));
 			gmO.transform.position=new Vector3(transform.position.x, transform.position.y, transform.position.z);
 			gmO.transform.eulerAngles=new Vector3(transform.eulerAngles.x, transform.eulerAngles.y, transform.eulerAngles.z);
-			res=gmO.GetComponent<Respavn>();
+			res=gmO.GetComponent<Respawn>();
 			res.reP=reP;
 			res.reR=reR;
 			res.objname=name;

@@ -1,6 +1,6 @@
 using UnityEngine;
 
-public class Respavn : MonoBehaviour {
+public class Respawn : MonoBehaviour {
 	
 	public Vector3 reP;
 	public Vector3 reR;
