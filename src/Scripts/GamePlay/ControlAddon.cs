@@ -7,20 +7,19 @@ public class ControlAddon : MonoBehaviour
     public SpriteRenderer stationFailed;
     public SpriteRenderer stopFailed;
     private trainCar trainCar;
-    private static ControlAddon cA;
-    private bool timerSart;
+    private static ControlAddon controlAddon;
+    private bool timerStart;
     private int timerDelay;
 
     void Awake()
     {
-        cA = this;
-        trainCar[] farArr;
-        farArr = Object.FindObjectsOfType(typeof(trainCar)) as trainCar[];
-        for (int i = 0; i < farArr.Length; i++)
+        controlAddon = this;
+        trainCar[] trainCars = Object.FindObjectsOfType(typeof(trainCar)) as trainCar[];
+        for (int i = 0; i < trainCars.Length; i++)
         {
-            if (farArr[i].engine == true)
+            if (trainCars[i].engine == true)
             {
-                trainCar = farArr[i];
+                trainCar = trainCars[i];
             }
         }
 
@@ -29,12 +28,12 @@ public class ControlAddon : MonoBehaviour
 
     public static float GetSpeed()
     {
-		return cA.trainCar.speedLerpN;
+		return controlAddon.trainCar.speedLerpN;
     }
 
     void Update()
     {
-        if (timerSart == true)
+        if (timerStart == true)
         {
             timerDelay++;
             if (timerDelay == 65)
@@ -111,7 +110,7 @@ public class ControlAddon : MonoBehaviour
     {
         myUpdate = false;
 
-        timerSart = true;
+        timerStart = true;
         if (type == "Engine")
         {
             engineFailed.enabled = true;
@@ -126,8 +125,8 @@ public class ControlAddon : MonoBehaviour
         }
         Control.control.Pause = true;
         Control.control.screenFader.fadeState = ScreenFader.FadeState.Pausa;
-        Train t = GameObject.FindObjectOfType(typeof(Train)) as Train;
-        t.audio.enabled = false;
+        Train train = FindObjectOfType<Train>();
+        train.audio.enabled = false;
         Time.timeScale = 0;
     }
 }
