@@ -6,8 +6,8 @@ public class LevelContainer : MonoBehaviour {
 		public Transform sprite;
 		public string myStatus;
 		public bool isLock = true;
-		public void CheckLock(string lSU) {
-			if(myStatus == lSU){
+		public void CheckLock(string unLockStatus) {
+			if(myStatus == unLockStatus){
 				isLock = false;
 			}else{
 				isLock = true;
@@ -50,12 +50,11 @@ public class LevelContainer : MonoBehaviour {
 			}
 	}
 	private void LevelDrawInit() {
-		LevelDraw _ld;
 		for (int i=0; i<levelsSprite.Length; i++) {
-			_ld = new LevelDraw();
-			_ld.sprite = levelsSprite[i].transform;
-			_ld.myStatus = levelStatus[i];
-			listLevelDraw.Add(_ld);
+			LevelDraw levelDraw = new LevelDraw();
+			levelDraw.sprite = levelsSprite[i].transform;
+			levelDraw.myStatus = levelStatus[i];
+			listLevelDraw.Add(levelDraw);
 		}
 	}
 
@@ -69,7 +68,7 @@ public class LevelContainer : MonoBehaviour {
 				arrowR.SetActive (false);
 		}
 	}
-	public void PrewLevel() {
+	public void PrevLevel() {
 		currIndex-=3;
 		if (currIndex < 0) {
 			currIndex=0;

@@ -4,12 +4,12 @@ public class Screen2 : MonoBehaviour {
 	public AudioClip Butt;
 	public ScreenFader screenFader;
 	public Camera GUICam;
-	private LevelContainer lC;
+	private LevelContainer levelContainer;
 
 	public static int mission = 0;
 
 	void Start() {
-		lC = FindObjectOfType<LevelContainer> ();
+		levelContainer = FindObjectOfType<LevelContainer> ();
 	}
 
 	void LateUpdate () {
@@ -30,7 +30,7 @@ public class Screen2 : MonoBehaviour {
 		if (UI.button == "ArrowR") {
 			if(UI.butt == 1){
 				audio.PlayOneShot(Butt);
-				lC.NextLevel ();
+				levelContainer.NextLevel ();
 				UI.button = null;
 				UI.butt = 0;	
 			}
@@ -38,7 +38,7 @@ public class Screen2 : MonoBehaviour {
 		if (UI.button == "ArrowL") {
 			if(UI.butt == 1){
 				audio.PlayOneShot(Butt);
-				lC.PrewLevel ();
+				levelContainer.PrevLevel ();
 				UI.button = null;
 				UI.butt = 0;	
 			}
@@ -49,7 +49,7 @@ public class Screen2 : MonoBehaviour {
 				UI.button = null;
 				UI.butt = 0;
 				mission = 1;
-				lC.HideLockSprite();
+				levelContainer.HideLockSprite();
 				screenFader.fadeState = ScreenFader.FadeState.In;
 				screenFader.textOn = true;
 			}
@@ -60,7 +60,7 @@ public class Screen2 : MonoBehaviour {
 				UI.button = null;
 				UI.butt = 0;
 				mission = 2;
-				lC.HideLockSprite();
+				levelContainer.HideLockSprite();
 				screenFader.fadeState = ScreenFader.FadeState.In;
 				screenFader.textOn = true;
 			}
@@ -71,7 +71,7 @@ public class Screen2 : MonoBehaviour {
 				UI.button = null;
 				UI.butt = 0;
 				mission = 3;
-				lC.HideLockSprite();
+				levelContainer.HideLockSprite();
 				screenFader.fadeState = ScreenFader.FadeState.In;
 				screenFader.textOn = true;
 			}
@@ -82,7 +82,7 @@ public class Screen2 : MonoBehaviour {
 				UI.button = null;
 				UI.butt = 0;
 				mission = 4;
-				lC.HideLockSprite();
+				levelContainer.HideLockSprite();
 				screenFader.fadeState = ScreenFader.FadeState.In;
 				screenFader.textOn = true;
 			}
@@ -93,7 +93,7 @@ public class Screen2 : MonoBehaviour {
 				UI.button = null;
 				UI.butt = 0;
 				mission = 5;
-				lC.HideLockSprite();
+				levelContainer.HideLockSprite();
 				screenFader.fadeState = ScreenFader.FadeState.In;
 				screenFader.textOn = true;
 			}
@@ -104,7 +104,7 @@ public class Screen2 : MonoBehaviour {
 				UI.button = null;
 				UI.butt = 0;
 				mission = 6;
-				lC.HideLockSprite();
+				levelContainer.HideLockSprite();
 				screenFader.fadeState = ScreenFader.FadeState.In;
 				screenFader.textOn = true;
 			}
