@@ -48,16 +48,15 @@ public class MapStation : MonoBehaviour {
 		vPosTemp = trPlayer.position;
 		string[] datakm = Array.FindAll (kmData.Split ('*'), d => d.Contains ("|"));
 		stations = new Station[datakm.Length];
-		Transform _t = null;
-		GameObject _go = null;
+		GameObject icon = null;
 		Vector3 pos = Vector3.zero;
 		Quaternion rot = Quaternion.identity;
 		for (int i = 0; i < datakm.Length; i++) {
 			string[] val = datakm[i].Split('|');
-			_go = Instantiate(prefPointStation, pos, rot) as GameObject;
-			_go.transform.parent = transform;
-			_go.GetComponent<IconStation>().SetName(val[1]);
-			stations[i] = new Station(Convert.ToSingle(val[2]),val[1], _go.transform);
+			icon = Instantiate(prefPointStation, pos, rot) as GameObject;
+			icon.transform.parent = transform;
+			icon.GetComponent<IconStation>().SetName(val[1]);
+			stations[i] = new Station(Convert.ToSingle(val[2]),val[1], icon.transform);
 		}
 	}
 
@@ -69,7 +68,7 @@ public class MapStation : MonoBehaviour {
 			for (int i = 0; i < stations.Length; i++) {
 				Station st = stations[i];
 				if(st.km > currKM && st.km-currKM < radius || st.km < currKM && currKM-st.km < radius){
-					float dist = currKM/st.km;
+					float dist;
 					if(st.km > currKM){
 						dist = (st.km-currKM)/radius;
 						vPosIcon.y = dist;
@@ -90,10 +89,10 @@ public class MapStation : MonoBehaviour {
 				st.HideIcon();
 			}
 		}
-		Distan ();
+		CountKM ();
 	}
 
-	private void Distan() {
+	private void CountKM() {
 			if (activ) {
 				currKM += Vector3.Distance (trPlayer.position, vPosTemp);
 				vPosTemp = trPlayer.position;
@@ -113,12 +112,12 @@ public class MapStation : MonoBehaviour {
 			listKM.Add(st);
 			station++;
 			if(station == targetStations){
-				string writePath = string.Empty;
+				string writeData = string.Empty;
 				for(int i=0; i<listKM.Count; i++){
-					writePath += listKM[i].st.ToString()+"|"+listKM[i].nameStation+"|"+listKM[i].km.ToString()+"*";
+					writeData += listKM[i].st.ToString()+"|"+listKM[i].nameStation+"|"+listKM[i].km.ToString()+"*";
 				}
-				writePath += "-"+vStartPlayer.ToString ("F7");
-				File.WriteAllText(Application.loadedLevelName+".txt", writePath);
+				writeData += "-"+vStartPlayer.ToString ("F7");
+				File.WriteAllText(Application.loadedLevelName+".txt", writeData);
 				listKM.Clear ();
 				station = 0;
 				currKM = 0;
