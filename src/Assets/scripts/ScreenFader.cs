@@ -26,8 +26,8 @@ public class ScreenFader : MonoBehaviour {
 		if (fadeBalance > 1 + fromInDelay) {
 			fadeBalance = 1 + fromInDelay;
 			fadeState = FadeState.InEnd;}
-		if (fadeBalance < -(0 + fromOutDelay)) {
-			fadeBalance =-(0 + fromOutDelay);
+		if (fadeBalance < -fromOutDelay) {
+			fadeBalance =-fromOutDelay;
 			fadeState = FadeState.OutEnd;}
 		switch (fadeState) {
 		case FadeState.In:
@@ -37,13 +37,12 @@ public class ScreenFader : MonoBehaviour {
 			fadeBalance -= Time.deltaTime*fadeSpeed;
 			break;
 		case FadeState.Stop:
-			fadeBalance = fadeBalance;
 			break;
 		case FadeState.InEnd:
 			fadeBalance = 1 + fromInDelay;
 			break;
 		case FadeState.OutEnd:
-			fadeBalance = -(0 + fromOutDelay);
+			fadeBalance = -fromOutDelay;
 			break;
 		case FadeState.Pausa:
 			fadeBalance = 0.5f;
