@@ -97,7 +97,7 @@ public class Control : MonoBehaviour {
 			control.audio.PlayOneShot(control.sound_door);
 			Butt_door=false;
 			UI.button=null;
-			UI.butt = 0;
+			UI.released = 0;
 		}		
 	}
 	
@@ -131,18 +131,18 @@ public class Control : MonoBehaviour {
 		UI.ButtonPick(GUICam, 0);
 		
 		if(!Pause){
-			if(UI.button=="open_door" && UI.butt==1){
+			if(UI.button=="open_door" && UI.released==1){
 				if(!Butt_door){
 					audio.PlayOneShot(sound_door);
 					Butt_door=true;
 					UI.button=null;
-					UI.butt = 0;
+					UI.released = 0;
 				}
 				else {
 					audio.PlayOneShot(sound_door);
 					Butt_door=false;
 					UI.button=null;
-					UI.butt = 0;
+					UI.released = 0;
 				}
 			}
 			
@@ -156,10 +156,10 @@ public class Control : MonoBehaviour {
 				Butt_acceleration=true;		
 			}			
 			
-			if(UI.button=="camera_btn" && UI.butt==1){
+			if(UI.button=="camera_btn" && UI.released==1){
 				audio.PlayOneShot(Butt);
 				UI.button=null;
-				UI.butt = 0;
+				UI.released = 0;
 				if(camN==0){
 					Cabin.renderer.enabled=true;
 					Train.renderer.enabled=false;
@@ -185,17 +185,17 @@ public class Control : MonoBehaviour {
 				}
 			}
 			
-			if(UI.button=="toot_btn" && UI.butt==1){
+			if(UI.button=="toot_btn" && UI.released==1){
 				audio.PlayOneShot(Butt);
 				audio.PlayOneShot(Toot);
 				UI.button=null;
-				UI.butt = 0;
+				UI.released = 0;
 			}
 			
-			if(UI.button=="pause_btn" && UI.butt == 1){
+			if(UI.button=="pause_btn" && UI.released == 1){
 				audio.PlayOneShot(Butt);
 				UI.button=null;
-				UI.butt = 0;
+				UI.released = 0;
 				Pause = true;
 				screenFader.fadeState=ScreenFader.FadeState.Pausa;
 				resume.transform.position=new Vector3(resume.transform.position.x, resume.transform.position.y, -5f);
@@ -260,10 +260,10 @@ public class Control : MonoBehaviour {
 
 
 		else {
-			if(UI.button=="resume_btn" && UI.butt==1){
+			if(UI.button=="resume_btn" && UI.released==1){
 				audio.PlayOneShot(Butt);
 				UI.button=null;
-				UI.butt = 0;
+				UI.released = 0;
 				Pause = false;
 				Time.timeScale = 1;
 				screenFader.fadeState=ScreenFader.FadeState.Out;
@@ -272,10 +272,10 @@ public class Control : MonoBehaviour {
 				resume.renderer.enabled=false;
 				quit.renderer.enabled=false;
 				}
-			if(UI.button=="quit_btn" && UI.butt==1){
+			if(UI.button=="quit_btn" && UI.released==1){
 				audio.PlayOneShot(Butt);
 				UI.button=null;
-				UI.butt = 0;
+				UI.released = 0;
 				Quit=true;
 				Time.timeScale = 1;
 				resume.transform.position=new Vector3(resume.transform.position.x, resume.transform.position.y, -1f);

@@ -25,10 +25,10 @@ public class Screen1 : MonoBehaviour {
 	void Update () {
 		UI.ButtonPick (GUICam, 0);
 		if (UI.button == "play_bt") {
-			if(UI.butt == 1){
+			if(UI.released == 1){
 				audio.PlayOneShot(Butt);
 				UI.button = null;
-				UI.butt = 0;	
+				UI.released = 0;	
 				play = true;
 				screenFader.fadeState = ScreenFader.FadeState.In;
 			}

@@ -32,19 +32,19 @@ public class Screen3 : MonoBehaviour {
 	void Update () {
 		UI.ButtonPick (GUICam, 0);
 		if (UI.button == "back_bt") {
-			if(UI.butt == 1){
+			if(UI.released == 1){
 				audio.PlayOneShot(Butt);
 				UI.button = null;
-				UI.butt = 0;
+				UI.released = 0;
 				back = true;
 				screenFader.fadeState = ScreenFader.FadeState.In;
 			}
 		}  else if (UI.button == "ok_bt") {
-			if(UI.butt ==1 )
+			if(UI.released ==1 )
 			{
 				audio.PlayOneShot(Butt);
 				UI.button = null;
-				UI.butt = 0;
+				UI.released = 0;
 				ok = true;
 				screenFader.fadeState = ScreenFader.FadeState.In;
 				screenFader.textOn = true;

@@ -4,7 +4,7 @@ public class UI : MonoBehaviour {
 
 	public static string button;
 	public static int Click;
-	public static int butt;
+	public static int released;
 	void Awake ()
 	{
 		TouchPad = false;
@@ -18,9 +18,9 @@ public class UI : MonoBehaviour {
 	public static float y1;
 	public static bool TouchPad;
 
-	public static void ButtonPick(Camera GUICam, int u0){
+	public static void ButtonPick(Camera GUICam, int mode){
 		if(TouchPad){
-			if(u0 == 0){
+			if(mode == 0){
 				foreach(Touch touch in Input.touches)
 				{
 					if(touch.phase != TouchPhase.Ended && touch.phase != TouchPhase.Canceled){
@@ -40,18 +40,18 @@ public class UI : MonoBehaviour {
 						}
 					}else{
 						if(Click == 1){
-							butt = 1;
+							released = 1;
 							Click = 0;
 						}else{
 							button = null;
-							butt = 0;
+							released = 0;
 						}
 					}
 					
 				}
 			}
 		}else {
-		if(u0 == 0){
+		if(mode == 0){
 			//----------------------------------Одинарный клик
 			if(Input.GetMouseButton(0)){
 				RaycastHit hit;
@@ -70,11 +70,11 @@ public class UI : MonoBehaviour {
 				}
 			}else{
 				if(Click == 1){
-					butt = 1;
+					released = 1;
 					Click = 0;
 				}else{
 					button = null;
-					butt = 0;
+					released = 0;
 				}
 			}
 			

@@ -20,34 +20,34 @@ public class Screen2 : MonoBehaviour {
 	void Update () {
 		UI.ButtonPick (GUICam, 0);
 		if (UI.button == "MoreGames") {
-			if(UI.butt == 1){
+			if(UI.released == 1){
 				audio.PlayOneShot(Butt);
 				UI.button = null;
-				UI.butt = 0;	
+				UI.released = 0;	
 				Application.OpenURL("market://search?q=pub:Sample+Studio");
 			}
 		}
 		if (UI.button == "ArrowR") {
-			if(UI.butt == 1){
+			if(UI.released == 1){
 				audio.PlayOneShot(Butt);
 				levelContainer.NextLevel ();
 				UI.button = null;
-				UI.butt = 0;	
+				UI.released = 0;	
 			}
 		}
 		if (UI.button == "ArrowL") {
-			if(UI.butt == 1){
+			if(UI.released == 1){
 				audio.PlayOneShot(Butt);
 				levelContainer.PrevLevel ();
 				UI.button = null;
-				UI.butt = 0;	
+				UI.released = 0;	
 			}
 		}
 		if (UI.button == "Level1") {
-			if(UI.butt == 1){
+			if(UI.released == 1){
 				audio.PlayOneShot(Butt);
 				UI.button = null;
-				UI.butt = 0;
+				UI.released = 0;
 				mission = 1;
 				levelContainer.HideLockSprite();
 				screenFader.fadeState = ScreenFader.FadeState.In;
@@ -55,10 +55,10 @@ public class Screen2 : MonoBehaviour {
 			}
 		}
 		if (UI.button == "Level2") {
-			if(UI.butt == 1){
+			if(UI.released == 1){
 				audio.PlayOneShot(Butt);
 				UI.button = null;
-				UI.butt = 0;
+				UI.released = 0;
 				mission = 2;
 				levelContainer.HideLockSprite();
 				screenFader.fadeState = ScreenFader.FadeState.In;
@@ -66,10 +66,10 @@ public class Screen2 : MonoBehaviour {
 			}
 		}
 		if (UI.button == "Level3") {
-			if(UI.butt == 1){
+			if(UI.released == 1){
 				audio.PlayOneShot(Butt);
 				UI.button = null;
-				UI.butt = 0;
+				UI.released = 0;
 				mission = 3;
 				levelContainer.HideLockSprite();
 				screenFader.fadeState = ScreenFader.FadeState.In;
@@ -77,10 +77,10 @@ public class Screen2 : MonoBehaviour {
 			}
 		}
 		if (UI.button == "Level4") {
-			if(UI.butt == 1){
+			if(UI.released == 1){
 				audio.PlayOneShot(Butt);
 				UI.button = null;
-				UI.butt = 0;
+				UI.released = 0;
 				mission = 4;
 				levelContainer.HideLockSprite();
 				screenFader.fadeState = ScreenFader.FadeState.In;
@@ -88,10 +88,10 @@ public class Screen2 : MonoBehaviour {
 			}
 		}
 		if (UI.button == "Level5") {
-			if(UI.butt == 1){
+			if(UI.released == 1){
 				audio.PlayOneShot(Butt);
 				UI.button = null;
-				UI.butt = 0;
+				UI.released = 0;
 				mission = 5;
 				levelContainer.HideLockSprite();
 				screenFader.fadeState = ScreenFader.FadeState.In;
@@ -99,10 +99,10 @@ public class Screen2 : MonoBehaviour {
 			}
 		}
 		if (UI.button == "Level6") {
-			if(UI.butt == 1){
+			if(UI.released == 1){
 				audio.PlayOneShot(Butt);
 				UI.button = null;
-				UI.butt = 0;
+				UI.released = 0;
 				mission = 6;
 				levelContainer.HideLockSprite();
 				screenFader.fadeState = ScreenFader.FadeState.In;
