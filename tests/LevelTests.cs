@@ -51,14 +51,14 @@ public class LevelTests {
 	[Fact]
 	public void AtTheStationTheDoorButtonOpensAndShutsAndDoorsCloseOnLeaving() {
 		Play.Run("Game1", Play.ToStation);
-		Assert.True(Control.Stantion);
+		Assert.True(Control.Station);
 		Assert.True(Play.Find("open_door").renderer.enabled);
 		Play.Then("click open_door");
 		Assert.True(Control.Butt_door);
 		Play.Then("click open_door");
 		Assert.False(Control.Butt_door);
 		Play.Then("click open_door", "hold acceleration_btn 3 -0.5", "wait 150");
-		Assert.False(Control.Stantion);
+		Assert.False(Control.Station);
 		Assert.False(Control.Butt_door);
 		Assert.False(Play.Find("open_door").renderer.enabled);
 	}

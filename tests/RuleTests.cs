@@ -26,14 +26,14 @@ public class RuleTests {
 		AI man = Play.Get<AI>("man");
 		man.Activate();
 		Vector3 start = man.transform.position;
-		Control.Stantion = true;
+		Control.Station = true;
 		Play.Frames(20);
 		Assert.Equal(start, man.transform.position);
 		Control.Butt_door = true;
 		Play.Frames(20);
 		Vector3 walked = man.transform.position;
 		Assert.True(Vector3.Distance(walked, man.exitObj.transform.position) < Vector3.Distance(start, man.exitObj.transform.position));
-		Control.Stantion = false;
+		Control.Station = false;
 		Play.Frames(20);
 		Assert.Equal(walked, man.transform.position);
 	}

@@ -30,7 +30,7 @@ public class Control : MonoBehaviour {
 	public TextMesh scoreText;
 	public static int score=0;
 	public static bool Butt_door=false;
-	public static bool Stantion=false;
+	public static bool Station=false;
 	
 	public GameObject openDoor;
 	
@@ -38,7 +38,7 @@ public class Control : MonoBehaviour {
 
 	void Start () {
 		control=this;
-		Stantion=false;
+		Station=false;
 		Butt_door=false;
 		score = 0;
 		camN=1;
@@ -234,7 +234,7 @@ public class Control : MonoBehaviour {
 			
 	
 	
-			if(Stantion){
+			if(Station){
 				openDoor.transform.position=new Vector3(openDoor.transform.position.x, openDoor.transform.position.y, -3f);
 				openDoor.renderer.enabled=true;
 				Cabin.renderer.enabled=false;

@@ -14,12 +14,12 @@ public class Exit : MonoBehaviour {
 	void OnTriggerEnter(Collider other){
 		if(other.name==trainStart.name){
 			exit=true;
-			Control.Stantion=true;
+			Control.Station=true;
 		}
 		else if(other.name==trainEnd.name){
 			exit=false;
 
-			Control.Stantion=false;
+			Control.Station=false;
 			Control.CloseDoor();
 		}
 	}

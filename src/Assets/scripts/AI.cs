@@ -17,7 +17,7 @@ public class AI : MonoBehaviour {
 	}
 
 	void Update () {
-		if (move && Control.Stantion && Control.Butt_door) {
+		if (move && Control.Station && Control.Butt_door) {
 			transform.position = Vector3.MoveTowards (transform.position, exitObj.transform.position, speed * Time.deltaTime);
 		}
 	}

@@ -61,7 +61,7 @@ public class MapStation : MonoBehaviour {
 	}
 
 	void Update () {
-		if (!Control.Stantion) {
+		if (!Control.Station) {
 			lineSpr.enabled = true;
 			trainSpr.enabled = true;
 			vPosPlayer = trPlayer.position;

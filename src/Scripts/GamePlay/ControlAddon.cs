@@ -88,7 +88,7 @@ public class ControlAddon : MonoBehaviour
     public int signWarn;
     void ControlStation()
     {
-        if (Control.Stantion == true)
+        if (Control.Station == true)
         {
             if (tempMinSpeed > trainCar.speedLerpN)
             {
