@@ -16,10 +16,10 @@ public class CharHit : MonoBehaviour {
 	void OnTriggerEnter (Collider other){
 		if(other.name==ai.exitObj.name) {
 			Control.AddScore(10);
-			GameObject gmO=(GameObject)Instantiate(Resources.Load("Respavn", typeof(GameObject)));
-			gmO.transform.position=new Vector3(transform.position.x, transform.position.y, transform.position.z);
-			gmO.transform.eulerAngles=new Vector3(transform.eulerAngles.x, transform.eulerAngles.y, transform.eulerAngles.z);
-			res=gmO.GetComponent<Respawn>();
+			GameObject respawn=(GameObject)Instantiate(Resources.Load("Respavn", typeof(GameObject)));
+			respawn.transform.position=transform.position;
+			respawn.transform.eulerAngles=transform.eulerAngles;
+			res=respawn.GetComponent<Respawn>();
 			res.reP=reP;
 			res.reR=reR;
 			res.objname=name;

@@ -7,13 +7,12 @@ public class Screen1 : MonoBehaviour {
 	private bool play;
 
 	void Start() {
-		GameObject muzik = null;
-		muzik = GameObject.Find ("Music_intro");
-		if (muzik == null)
+		GameObject music = GameObject.Find ("Music_intro");
+		if (music == null)
 		{
-			muzik = (GameObject)Instantiate(Resources.Load("Music_intro", typeof(GameObject)));
-			muzik.transform.position = Vector3.zero;
-			muzik.name = "Music_intro";
+			music = (GameObject)Instantiate(Resources.Load("Music_intro", typeof(GameObject)));
+			music.transform.position = Vector3.zero;
+			music.name = "Music_intro";
 		}
 	}
 

@@ -8,19 +8,16 @@ public class Screen3 : MonoBehaviour {
 	private bool ok;
 	
 	void Start() {
-		GameObject muzik = null;
-
-		muzik = GameObject.Find ("Music_play");
-		if (muzik != null) {
-				Destroy (muzik.gameObject);
-				muzik = null;
+		GameObject music = GameObject.Find ("Music_play");
+		if (music != null) {
+				Destroy (music);
 		}
-		muzik = GameObject.Find ("Music_intro");
-		if (muzik == null)
+		music = GameObject.Find ("Music_intro");
+		if (music == null)
 		{
-			muzik = (GameObject)Instantiate(Resources.Load("Music_intro", typeof(GameObject)));
-			muzik.transform.position = Vector3.zero;
-			muzik.name = "Music_intro";
+			music = (GameObject)Instantiate(Resources.Load("Music_intro", typeof(GameObject)));
+			music.transform.position = Vector3.zero;
+			music.name = "Music_intro";
 		}
 	}
 	

@@ -19,10 +19,9 @@ public class Respawn : MonoBehaviour {
 	void Update () { 
 		float myDistance = Vector3.Distance (target.transform.position, transform.position); 
 		if (myDistance > distanceMin) {
-			GameObject man;
-			man = (GameObject)Instantiate(Resources.Load(objname, typeof(GameObject)));
-			man.transform.position = new Vector3(reP.x, reP.y, reP.z);
-			man.transform.eulerAngles = new Vector3(reR.x, reR.y, reR.z);
+			GameObject man = (GameObject)Instantiate(Resources.Load(objname, typeof(GameObject)));
+			man.transform.position = reP;
+			man.transform.eulerAngles = reR;
 			man.name = objname;
 			man.GetComponent<AI>().exitObj = tempExitObj.gameObject;
 			Destroy(this.gameObject);
