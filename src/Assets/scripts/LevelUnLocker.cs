@@ -9,31 +9,31 @@ public class LevelUnLocker : MonoBehaviour {
 	private bool startTimer;
 
 	public void LevelUnLock() {
-		string ctr = Application.loadedLevelName;
+		string level = Application.loadedLevelName;
 		string data = PlayerPrefs.GetString("LS");
 		string[] dataArr = data.Split('|');
 		string[] dataArrNew = tA.text.Split('|');
-		if(ctr == "Game1"){
+		if(level == "Game1"){
 			dataArr[1] = dataArrNew[1];
 			loadLevelNext = "Game2";
 		}
-		if(ctr == "Game2"){
+		if(level == "Game2"){
 			dataArr[2] = dataArrNew[2];
 			loadLevelNext = "Game3";
 		}
-		if(ctr == "Game3"){
+		if(level == "Game3"){
 			dataArr[3] = dataArrNew[3];
 			loadLevelNext = "Game4";
 		}
-		if(ctr == "Game4"){
+		if(level == "Game4"){
 			dataArr[4] = dataArrNew[4];
 			loadLevelNext = "Screen2";
 		}
-		if(ctr == "Game5"){
+		if(level == "Game5"){
 			dataArr[5] = dataArrNew[5];
 			loadLevelNext = "Screen2";
 		}
-		if(ctr == "Game6"){
+		if(level == "Game6"){
 			loadLevelNext = "Screen2";
 		}
 		data = string.Empty;
