@@ -48,12 +48,11 @@ public class MapStation : MonoBehaviour {
 		vPosTemp = trPlayer.position;
 		string[] datakm = Array.FindAll (kmData.Split ('*'), d => d.Contains ("|"));
 		stations = new Station[datakm.Length];
-		GameObject icon = null;
 		Vector3 pos = Vector3.zero;
 		Quaternion rot = Quaternion.identity;
 		for (int i = 0; i < datakm.Length; i++) {
 			string[] val = datakm[i].Split('|');
-			icon = Instantiate(prefPointStation, pos, rot) as GameObject;
+			GameObject icon = Instantiate(prefPointStation, pos, rot) as GameObject;
 			icon.transform.parent = transform;
 			icon.GetComponent<IconStation>().SetName(val[1]);
 			stations[i] = new Station(Convert.ToSingle(val[2]),val[1], icon.transform);
